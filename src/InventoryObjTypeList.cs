@@ -83,6 +83,8 @@ public class InventoryObjTypeList : MonoBehaviour
 
     public void HideInventorySubList()
     {
+        // Moves the strip out of view, slideValue above the top of the screen.
+        iTween.MoveTo(ListObject, iTween.Hash("y", Screen.height + slideValue, "time", 0.5f));
 	}
 
 

@@ -303,11 +303,10 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
             if (previousStars < 2)
             {
                 cahrvalue1[LevelsManager.levelToLoad] = '2';
-               
-                for (int i = 0; i < 2; i++)
-                {
-                    Lv_stars[i].SetActive(true);
-                }
+            }
+            for (int i = 0; i < 2; i++)
+            {
+                Lv_stars[i].SetActive(true);
             }
              newcashLevelWise = "";
             for (int k = 0; k < cahrvalue1.Length; k++)

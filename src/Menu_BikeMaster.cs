@@ -56,6 +56,14 @@ public class Menu_BikeMaster : MonoBehaviour
 		
 		if(!PlayerPrefs.HasKey(StoreManager.DailyBonusIndex))
 			PlayerPrefs.SetInt(StoreManager.DailyBonusIndex,0);
+
+		foreach(string key in StoreManager.LevelsData)
+			if(!PlayerPrefs.HasKey(key))
+				PlayerPrefs.SetInt(key,1);
+
+		foreach(string key in StoreManager.LevelStarsData)
+			if(!PlayerPrefs.HasKey(key))
+				PlayerPrefs.SetString(key,"000000000000000");
 	}
 	void Start()
 	{
@@ -139,10 +147,10 @@ public class Menu_BikeMaster : MonoBehaviour
 			int values = PlayerPrefs.GetInt(StoreManager.DailyBonusIndex);
 			values++;
 			PlayerPrefs.SetInt(StoreManager.DailyBonusIndex,values);
-			// Every day up to the new index is reset to 0 in the in-memory array only; nothing
-			// here writes it back to DailyBonusData.
+			// Every day up to the new index is reset to 0 and written back to DailyBonusData.
 			for(int i=0;i<values;i++)
 				day[i]=0;
+			PlayerPrefsX.SetIntArray(StoreManager.DailyBonusData,day);
 		}
 	}
 	

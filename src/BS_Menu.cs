@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BS_Menu : MonoBehaviour {
+	public static bool isNextLevelClicked;
+	public static bool isFromNextscene;
+}

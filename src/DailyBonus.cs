@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class DailyBonus : MonoBehaviour {
+	public static int CurrentDay = 0;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class DailyChallangePage_BM : MonoBehaviour {
+	public static bool isDailyChalLevelPlaying;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class DailyChallengeTimer : MonoBehaviour {
+	public static bool DailyChallangeActive;
+}

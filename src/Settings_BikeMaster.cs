@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Settings_BikeMaster : MonoBehaviour {
+
+	public void Open () {
+		gameObject.SetActive (true);
+	}
+}

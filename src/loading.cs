@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class loading : MonoBehaviour {
+
+	public static void LoadTheLevel (string sceneName) {
+		Application.LoadLevel (sceneName);
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class logInPage_BM : MonoBehaviour {
+
+	public void Open () {
+		gameObject.SetActive (true);
+	}
+
+	public void Close () {
+		gameObject.SetActive (false);
+	}
+}
