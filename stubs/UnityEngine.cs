@@ -26,8 +26,8 @@ namespace UnityEngine
 			var map = new Dictionary<Object, Object>();
 			GameObject src = original as GameObject ?? ((Component)(Object)original).gameObject;
 			GameObject copy = src.Copy(map, "(Clone)");
-			foreach (Object k in map.Values)
-				for (System.Type t = k.GetType(); t != typeof(Component) && k is Component; t = t.BaseType)
+			foreach (Component k in map.Values.OfType<Component>())
+				for (System.Type t = k.GetType(); t != typeof(Component); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						if (f.GetValue(k) is Object v && map.TryGetValue(v, out Object n)) f.SetValue(k, n);
 			copy.transform.position = src.transform.position;
