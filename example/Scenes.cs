@@ -227,5 +227,6 @@ public static class Scenes
 	{
 		Audiomanger sound = Add<Audiomanger>("AudioManager");
 		sound.failSound = sound.gameObject.AddComponent<AudioSource>();
+		sound.completeSound = sound.gameObject.AddComponent<AudioSource>();
 	}
 }

@@ -3,6 +3,7 @@ using UnityEngine;
 public class Audiomanger : MonoBehaviour {
 	public static Audiomanger Obj;
 	public AudioSource failSound;
+	public AudioSource completeSound;
 
 	void Awake () {
 		Obj = this;
@@ -10,5 +11,9 @@ public class Audiomanger : MonoBehaviour {
 
 	public void Levelfailsound () {
 		failSound.Play ();
+	}
+
+	public void Levelcompletesound () {
+		completeSound.Play ();
 	}
 }

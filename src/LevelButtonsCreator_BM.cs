@@ -80,7 +80,7 @@ public class LevelButtonsCreator_BM : MonoBehaviour {
 
             obj.transform.SetParent(transform);
 
-            Vector3 pos = obj.transform.position;
+            Vector3 pos = obj.transform.localPosition;
            
 
             pos.x += i * spaceBetween;

@@ -87,7 +87,7 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
         }
 
         if (Audiomanger.Obj){
-            Audiomanger.Obj.Levelfailsound();
+            Audiomanger.Obj.Levelcompletesound();
         }
 	}
 
@@ -240,6 +240,7 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
     public void UpdatePageStatus()
     {
         Debug.Log("-- UpdatePageStatus "+BackNavController.pageNavigationStr);
+        BackNavController.backfunctionEvent -= checkBack;
         BackNavController.backfunctionEvent += checkBack;
         // Page names are joined with "_". Contains matches substrings, so a name inside another
         // page's name counts as already present.
@@ -249,6 +250,10 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
             Debug.Log(" add this Name " + name);
         }
         Debug.Log ("-- After Updating Status " + BackNavController.pageNavigationStr);
+    }
+
+    void OnDestroy() {
+        BackNavController.backfunctionEvent -= checkBack;
     }
 
     void checkBack() {

@@ -100,7 +100,7 @@ namespace UnityEngine
 		{
 			destroyed = true;
 			all.Remove(this);
-			components.ForEach(c => c.destroyed = true);
+			components.ForEach(c => { if (c is MonoBehaviour m && m.awake) m.Call("OnDestroy"); c.destroyed = true; });
 			transform.children.ForEach(t => t.gameObject.Kill());
 		}
 

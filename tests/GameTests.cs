@@ -101,6 +101,9 @@ public class GameTests
 		Assert.Equal(-10, slider.Slider.transform.position.x);
 		Find<LevelSelection_BikeMaster>().gameObject.SetActive(false);
 		Assert.Single(Tiles());
+		// Reopened, the slider is no longer at the origin, and the tiles keep their spacing on it.
+		Find<LevelSelection_BikeMaster>().gameObject.SetActive(true);
+		Assert.Equal(Enumerable.Range(0, 15).Select(i => i * 5f), Tiles().Select(t => t.transform.localPosition.x));
 	}
 
 	[Fact]
