@@ -113,15 +113,15 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
         yield return new WaitForSeconds(0.1f);
        HomeBtn.gameObject.SetActive(true);
         // ignoretimescale keeps these tweens running even when Time.timeScale is 0.
-        iTween.ScaleFrom(HomeBtn, iTween.Hash("x", 0.9f, "y", 0.9f, "time", 0.5f, "delay", 0f, "isLocal", true, "easeType", iTween.EaseType.easeOutElasticNarsing, "ignoretimescale", true));
+        iTween.ScaleFrom(HomeBtn, iTween.Hash("x", 0.9f, "y", 0.9f, "time", 0.5f, "delay", 0f, "isLocal", true, "easeType", iTween.EaseType.easeOutElastic, "ignoretimescale", true));
 
 
         RetryBtn.gameObject.SetActive(true);
-        iTween.ScaleFrom(RetryBtn, iTween.Hash("x", 0.9f, "y", 0.9f, "time", 0.5f, "delay", 0f, "isLocal", true, "easeType", iTween.EaseType.easeOutElasticNarsing, "ignoretimescale", true));
+        iTween.ScaleFrom(RetryBtn, iTween.Hash("x", 0.9f, "y", 0.9f, "time", 0.5f, "delay", 0f, "isLocal", true, "easeType", iTween.EaseType.easeOutElastic, "ignoretimescale", true));
 
         yield return new WaitForSeconds(0.1f);
        NextBtn.gameObject.SetActive(true);
-        iTween.ScaleFrom(NextBtn, iTween.Hash("x", 0.9f, "y", 0.9f, "time", 0.5f, "delay", 0f, "isLocal", true, "easeType", iTween.EaseType.easeOutElasticNarsing, "ignoretimescale", true));
+        iTween.ScaleFrom(NextBtn, iTween.Hash("x", 0.9f, "y", 0.9f, "time", 0.5f, "delay", 0f, "isLocal", true, "easeType", iTween.EaseType.easeOutElastic, "ignoretimescale", true));
 
     }
 

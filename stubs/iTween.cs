@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class iTween
 {
-	public enum EaseType { linear, easeOutBack, easeInOutBack, easeOutElasticNarsing }
+	public enum EaseType { linear, easeOutBack, easeInOutBack, easeOutElastic }
 	public enum LoopType { pingPong }
 
 	public static Hashtable Hash(params object[] args)
