@@ -35,9 +35,9 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
         if (((LevelsManager.levelToLoad + 1)== PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1])) && (LevelsManager.levelToLoad + 1 < MaxLevelNo))
         {
 
-           int temp= PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]);
-            temp++;
-            PlayerPrefs.SetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1],temp);
+           int unlockedLevels= PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]);
+            unlockedLevels++;
+            PlayerPrefs.SetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1],unlockedLevels);
         }
         
 
@@ -57,7 +57,6 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
     {
         
         StartCoroutine(activateBtns());
-        float delay = 0.5f;
 
 
 
@@ -244,7 +243,7 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
         BackNavController.backfunctionEvent += checkBack;
         // Page names are joined with "_". Contains matches substrings, so a name inside another
         // page's name counts as already present.
-        if (!BackNavController.pageNavigationStr.Contains("" + name)) {
+        if (!BackNavController.pageNavigationStr.Contains(name)) {
             BackNavController.pageNavigationStr = BackNavController.pageNavigationStr + "_" + name;
             BackNavController.Instance.Checklist(gameObject);
             Debug.Log(" add this Name " + name);
@@ -274,74 +273,73 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
         {
             Lv_stars[i].SetActive(false);
         }
-        string newcashLevelWise= "";
-        char[] cahrvalue = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld-1]).ToCharArray();
+        string newLevelStars= "";
         Debug.Log("StarCount:======" + StarCount);
         if (StarCount >= 3)
         {
             
-            char[] cahrvalue1 = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld-1]).ToCharArray();
+            char[] levelStars = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld-1]).ToCharArray();
             // The saved string must be longer than levelToLoad, or this index throws.
             if (LevelsManager.levelToLoad >= 0)
             {
-                cahrvalue1[LevelsManager.levelToLoad] = '3';
+                levelStars[LevelsManager.levelToLoad] = '3';
 
                 for (int i = 0; i < 3; i++)
                 {
                     Lv_stars[i].SetActive(true);
                 }
             }
-             newcashLevelWise = "";
+             newLevelStars = "";
             // Joins the characters back into a string of the same length.
-            for (int k = 0; k < cahrvalue1.Length; k++)
+            for (int k = 0; k < levelStars.Length; k++)
             {
-                newcashLevelWise = newcashLevelWise + cahrvalue1[k];
+                newLevelStars = newLevelStars + levelStars[k];
 
             }
 
-            PlayerPrefs.SetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1], newcashLevelWise);
+            PlayerPrefs.SetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1], newLevelStars);
         }
         else if(StarCount >=2){
-            char[] cahrvalue1 = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1]).ToCharArray();
+            char[] levelStars = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1]).ToCharArray();
             // The character must be a digit, or int.Parse throws.
-            int previousStars = int.Parse(cahrvalue1[LevelsManager.levelToLoad].ToString());
+            int previousStars = int.Parse(levelStars[LevelsManager.levelToLoad].ToString());
             if (previousStars < 2)
             {
-                cahrvalue1[LevelsManager.levelToLoad] = '2';
+                levelStars[LevelsManager.levelToLoad] = '2';
             }
             for (int i = 0; i < 2; i++)
             {
                 Lv_stars[i].SetActive(true);
             }
-             newcashLevelWise = "";
-            for (int k = 0; k < cahrvalue1.Length; k++)
+             newLevelStars = "";
+            for (int k = 0; k < levelStars.Length; k++)
             {
-                newcashLevelWise = newcashLevelWise + cahrvalue1[k];
+                newLevelStars = newLevelStars + levelStars[k];
 
             }
 
-            PlayerPrefs.SetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1], newcashLevelWise);
+            PlayerPrefs.SetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1], newLevelStars);
         }
 
         else
         {
-            char[] cahrvalue1 = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1]).ToCharArray();
+            char[] levelStars = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1]).ToCharArray();
 
             // Both bounds are checked before indexing, so a short or empty string is saved back
             // unchanged.
-            if (LevelsManager.levelToLoad >= 0 && cahrvalue1.Length > LevelsManager.levelToLoad)
+            if (LevelsManager.levelToLoad >= 0 && levelStars.Length > LevelsManager.levelToLoad)
             {
-                int previousStars = int.Parse(cahrvalue1[LevelsManager.levelToLoad].ToString());
+                int previousStars = int.Parse(levelStars[LevelsManager.levelToLoad].ToString());
                 if (previousStars < 1)
                 {
-                    cahrvalue1[LevelsManager.levelToLoad] = '1';
+                    levelStars[LevelsManager.levelToLoad] = '1';
                 }
             }
             
-             newcashLevelWise = "";
-            for (int k = 0; k <cahrvalue1.Length; k++)
+             newLevelStars = "";
+            for (int k = 0; k <levelStars.Length; k++)
             {
-                newcashLevelWise = newcashLevelWise + cahrvalue1[k];
+                newLevelStars = newLevelStars + levelStars[k];
 
             }
 
@@ -350,7 +348,7 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
                 Lv_stars[i].SetActive(true);
             }
 
-            PlayerPrefs.SetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1], newcashLevelWise);
+            PlayerPrefs.SetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1], newLevelStars);
         }
 
     }
