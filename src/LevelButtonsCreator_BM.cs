@@ -107,9 +107,9 @@ public class LevelButtonsCreator_BM : MonoBehaviour {
         // x = -10.
         currentLevelDistance = -spaceBetween * (LevelsStatus - 1);
 
-        Vector3 temp = sliderScriptRef.Slider.transform.position;
-        temp.x = currentLevelDistance;
-        sliderScriptRef.Slider.transform.position = temp;
+        Vector3 sliderPos = sliderScriptRef.Slider.transform.position;
+        sliderPos.x = currentLevelDistance;
+        sliderScriptRef.Slider.transform.position = sliderPos;
 
         lvlButtons[0].UpdateSprite();
     }

@@ -119,18 +119,18 @@ public class Menu_BikeMaster : MonoBehaviour
 		if(PlayerPrefs.GetInt(StoreManager.FreeCoinsCount)>=4)
 			objectsType1[5].SetActive(false);
 
-		foreach(GameObject referCamera in objectsType1)//up objs
+		foreach(GameObject menuObj in objectsType1)//up objs
 		{
 			// Stopping any running tween first keeps MoveFrom starting from the object's resting
 			// position when Open is called again.
-			iTween.Stop(referCamera);
-			iTween.MoveFrom(referCamera,iTween.Hash("y",(referCamera.transform.position.y+moveValue),"time",2,"delay",delay));						
+			iTween.Stop(menuObj);
+			iTween.MoveFrom(menuObj,iTween.Hash("y",(menuObj.transform.position.y+moveValue),"time",2,"delay",delay));						
 		}
 
-		foreach(GameObject referCamera in objectsType2)//down objs
+		foreach(GameObject menuObj in objectsType2)//down objs
 		{
-			iTween.Stop(referCamera);
-			iTween.MoveFrom(referCamera,iTween.Hash("y",(referCamera.transform.position.y-moveValue),"time",2,"delay",delay));			
+			iTween.Stop(menuObj);
+			iTween.MoveFrom(menuObj,iTween.Hash("y",(menuObj.transform.position.y-moveValue),"time",2,"delay",delay));			
 		}		
 
 		menuSet.SetActive(true);
@@ -144,11 +144,11 @@ public class Menu_BikeMaster : MonoBehaviour
 		if(DailyBonusTimer.CheckDailyCoins()>0)
 		{
 			DailyBonusPage.SetActive(true);
-			int values = PlayerPrefs.GetInt(StoreManager.DailyBonusIndex);
-			values++;
-			PlayerPrefs.SetInt(StoreManager.DailyBonusIndex,values);
+			int bonusIndex = PlayerPrefs.GetInt(StoreManager.DailyBonusIndex);
+			bonusIndex++;
+			PlayerPrefs.SetInt(StoreManager.DailyBonusIndex,bonusIndex);
 			// Every day up to the new index is reset to 0 and written back to DailyBonusData.
-			for(int i=0;i<values;i++)
+			for(int i=0;i<bonusIndex;i++)
 				day[i]=0;
 			PlayerPrefsX.SetIntArray(StoreManager.DailyBonusData,day);
 		}
